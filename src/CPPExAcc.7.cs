@@ -12,8 +12,6 @@ namespace TelnoLor
 {
     public partial class CPPExAcc
     {
-        [ComVisible(true)]
-        [ClassInterface(ClassInterfaceType.None), Guid("64D8A120-7DC2-4a3f-948D-E945B7FBF2E1")]
         public partial class CPPExAccIfcImpl : IPPExAcc, IHoliday, IPPLightReminders
         {
             public enum CALENDAR_DATE_TYPE
@@ -596,7 +594,7 @@ namespace TelnoLor
         [ComVisible(true)]
         public enum MwResolveNameReturnName
         {
-            DisplayName = 0,
+            RETURN_DISPLAYNAME = 0,
             Name
         }
 
@@ -625,7 +623,8 @@ namespace TelnoLor
         {
             ALL_TASKS = 0,
             TODAY_TASKS,
-            TODAY_TASKS_WITH_DUE_DATE
+            TODAY_TASKS_WITH_DUE_DATE,
+            TODAY_TASKS_NOT_COMPLETED
         }
 
         public enum OWA_TODAY_SORT_PROP

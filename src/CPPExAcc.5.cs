@@ -498,6 +498,7 @@ namespace TelnoLor
                     // Serialize the Children array
                     if (null != it.Children)
                     { 
+                        ci.Children = new string[it.Children.Length];
                         for (i = 0 ; i < it.Children.Length ; i++)
                         {
                             ci.Children[i] = it.Children[i];
@@ -507,6 +508,7 @@ namespace TelnoLor
                     // Serialize the Companies array
                     if (null != it.Companies)
                     {
+                        ci.Companies = new string[it.Companies.Length];
                         for (i = 0 ; i < it.Companies.Length ; i++)
                         {
                             ci.Companies[i] = it.Companies[i];

@@ -504,7 +504,7 @@ namespace TelnoLor
                                                                 Util.AppendStrToArray(strMembers, ref arrDistMembers);
                                                             }
                                                         }
-                                                        else
+                                                        else if (1 == bContact)
                                                             Util.AppendStrToArray("", ref arrDistMembers);
                                                     }
                                                 }

@@ -32,9 +32,9 @@ namespace TelnoLor
                     itemProperties.BaseShape = localhost.DefaultShapeNamesType.Default;
                     itemProperties.AdditionalProperties = new localhost.PathToUnindexedFieldType[2];
                     itemProperties.AdditionalProperties[0] = new localhost.PathToUnindexedFieldType();
-                    itemProperties.AdditionalProperties[0].FieldURI = localhost.UnindexedFieldURIType.calendarIsAllDayEvent;
+                    ((localhost.PathToUnindexedFieldType)itemProperties.AdditionalProperties[0]).FieldURI = localhost.UnindexedFieldURIType.calendarIsAllDayEvent;
                     itemProperties.AdditionalProperties[1] = new localhost.PathToUnindexedFieldType();
-                    itemProperties.AdditionalProperties[1].FieldURI = localhost.UnindexedFieldURIType.itemSubject;
+                    ((localhost.PathToUnindexedFieldType)itemProperties.AdditionalProperties[1]).FieldURI = localhost.UnindexedFieldURIType.itemSubject;
                     findItemRequest.ItemShape = itemProperties;
 
                     // Dates:

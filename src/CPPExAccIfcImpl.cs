@@ -200,10 +200,15 @@ namespace TelnoLor
                                                         }
                                                         // If the name matches but the start differs from the
                                                         // requested midnight, the holiday has moved. The
-                                                        // existing item is queued to be rewritten rather
-                                                        // than added again.
+                                                        // existing item is queued to be rewritten on the
+                                                        // requested date rather than added again.
                                                         if (tmpDate1 != currAppoint.Start)
                                                         {
+                                                            HOLIDAY requested = new HOLIDAY();
+                                                            requested.Date = arrDate[i];
+                                                            requested.sName = name;
+                                                            listAddHolidays.Remove(requested);
+                                                            tmpHoliday.Date = arrDate[i];
                                                             tmpHoliday.sID = item.ItemId.Id;
                                                             tmpHoliday.sChangeKey = item.ItemId.ChangeKey;
                                                             listUpdateHoliday.Add(tmpHoliday);

@@ -143,6 +143,10 @@ namespace EwsStandIn
                 {
                     ctx = l.GetContext();
                 }
+                catch (ObjectDisposedException)
+                {
+                    return;   // closed: Mono's IsListening still says true after Close
+                }
                 catch (Exception)
                 {
                     if (!l.IsListening) return;

@@ -685,8 +685,8 @@ namespace TelnoLor
                         // The time part is dropped so that the returned value can be compared
                         // directly with the due dates produced by the task list call.
                         dtTodayDate = todayDate.Date; // Discard time !
-                        // The text always uses the culture's long date pattern.
-                        sTodayDate = dtTodayDate.ToString("D", dtFormatInfo);
+                        // The text uses the caller's format, or the culture's long date pattern.
+                        sTodayDate = dtTodayDate.ToString(sDateFormat, dtFormatInfo);
                     } while (false);
                 }
                 catch (Exception e)

@@ -65,9 +65,8 @@ namespace TelnoLor
                     var percentPath = new PathToUnindexedFieldType();
                     percentPath.FieldURI = UnindexedFieldURIType.taskPercentComplete;
 
-                    // Set the percent complete -- the reason XXX_PC must be set (and not done thru CompleteDate) is because
-                    // we set CompleteDate instance using DateTime.Now in Local machine info, and not in 
-                    // the user's timezone info.
+                    // Set the percent complete -- XXX_PC is sent in both cases, and CompleteDate as well
+                    // when the task is complete.
                     var percentTask = new TaskType();
                     // PercentComplete is a double in the range 0 to 100, and only the two end
                     // values are ever sent.
@@ -100,7 +99,7 @@ namespace TelnoLor
                         completeDatePath.FieldURI = UnindexedFieldURIType.taskCompleteDate;
 
                         var completeTask = new TaskType();
-                        completeTask.CompleteDate = DateTime.Now;
+                        completeTask.CompleteDate = completeDateInUtcTimeZone;
                         // The Specified flag must be set, or CompleteDate is not serialized.
                         completeTask.CompleteDateSpecified = true;
 
@@ -112,10 +111,9 @@ namespace TelnoLor
 
                     // Add the percent complete field.
                     ItemChangeDescriptionType[] arrItemDesc = null;
-                    // The update array always holds exactly one field change, and which one
-                    // depends on bComplete.
+                    // The percent complete is always changed; a complete task also gets its date.
                     if (bComplete)
-                        arrItemDesc = new ItemChangeDescriptionType[] { completeTaskField };
+                        arrItemDesc = new ItemChangeDescriptionType[] { percentTaskField, completeTaskField };
                     else
                         arrItemDesc = new ItemChangeDescriptionType[] { percentTaskField };
 
@@ -843,7 +841,7 @@ namespace TelnoLor
                    Math.Abs(timeSpan.Hours), 
                    Math.Abs(timeSpan.Minutes), 
                    Math.Abs(timeSpan.Seconds) 
-                   + "." + Math.Abs(timeSpan.Milliseconds)));                
+                   + "." + Math.Abs(timeSpan.Milliseconds).ToString("000")));                
             }
         }
     }

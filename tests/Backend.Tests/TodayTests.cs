@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using TelnoLor;
+using TelnoLor.localhost;
 using Xunit;
 
 namespace Backend.Tests
@@ -91,6 +92,8 @@ namespace Backend.Tests
             Assert.Equal(0, acc.getOWATodayTodayDate(StandIn.Zone, German, "", ref text, ref date));
             Assert.Contains(date, new[] { before, StandIn.Today });
             Assert.Equal(date.ToString("D", new CultureInfo("de-DE")), text);
+            Assert.Equal(0, acc.getOWATodayTodayDate(StandIn.Zone, German, "yyyy-MM-dd", ref text, ref date));
+            Assert.Equal(date.ToString("yyyy-MM-dd"), text);
         }
 
         [Fact]
@@ -111,6 +114,9 @@ namespace Backend.Tests
             Assert.Equal(0, acc.updateOWATodayTaskFolderItemCompleteness(StandIn.Zone, ids[i], keys[i], true));
             i = read();
             Assert.Equal(1, complete[i]);
+            // The completion date is the user's midnight (Berlin), not the server's clock.
+            var task = (TaskType)box.Items(DistinguishedFolderIdNameType.tasks).Single(t => t.Subject == "Book travel");
+            Assert.Equal(TimeZoneInfo.ConvertTimeToUtc(StandIn.Today, StandIn.Berlin), task.CompleteDate.ToUniversalTime());
             Assert.Equal(0, acc.updateOWATodayTaskFolderItemCompleteness(StandIn.Zone, ids[i], keys[i], false));
             i = read();
             Assert.Equal(0, complete[i]);

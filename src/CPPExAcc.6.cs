@@ -352,9 +352,8 @@ namespace TelnoLor
 							}
 
 							mwResCode = MwResultCode.RC_ERR_ARENA_TRASHED;
-							// Error codes are summed across the failing items here, not
-							// overwritten.
-							m_Result.nEWSErrorID += (int)RespMsg.ResponseCode;
+							// The code of the last failing item is kept.
+							m_Result.nEWSErrorID = (int)RespMsg.ResponseCode;
 
 							m_Result.Description += RespMsg.MessageText;
 							m_Result.Description += "XML Response: ";
@@ -698,8 +697,8 @@ namespace TelnoLor
             #region IPPLightReminders Members
 
             /// <summary>
-            /// This returns 0 whenever no exception occurs, even if the server reports an error; in
-            /// that case the out values keep their defaults.
+            /// This returns 1 on an exception or when the server reports an error; in that case the
+            /// out values keep their defaults.
             /// </summary>
             public int GetMeetingReminderItem(string AppointmentID,
                                         out bool ReminderIsSet,
@@ -749,6 +748,8 @@ namespace TelnoLor
                         // this version of the item.
                         ChangeKey = GetItemResponse.Items.Items[0].ItemId.ChangeKey;
                     }
+                    else
+                        ret = 1;
 
                 }
                 catch (Exception ex)
@@ -760,8 +761,7 @@ namespace TelnoLor
             }
 
             /// <summary>
-            /// This returns 1 only on an exception; a response code reporting an error still yields
-            /// 0.
+            /// This returns 1 on an exception or when the server reports an error.
             /// </summary>
             public int UpdateMeetingReminderItem(string AppointmentID,
                                                  string ChangeKey,
@@ -815,6 +815,8 @@ namespace TelnoLor
 
                     // Process the response.
                     ResponseMessageType updateResponseMessage = updateItemResponse.ResponseMessages.Items[0] as ResponseMessageType;
+                    if (updateResponseMessage.ResponseCode != ResponseCodeType.NoError)
+                        ret = 1;
                 }
                 catch (Exception ex)
                 {

@@ -298,9 +298,12 @@ namespace TelnoLor
                 catch (Exception ex)
                 {
                     // Description is overwritten here, not appended to, so earlier text from this
-                    // call is lost. The request XML is then added.
+                    // call is lost. The request XML is then added. As after a failed response, the
+                    // caller is told to add nothing.
                     m_Result.Description = ex.Message;
                     m_Result.ResCode = MwResultCode.RC_ERR_EXCEPTION;
+                    rc = MwResultCode.RC_ERR_EXCEPTION;
+                    bAddHolidays = false;
                     using (System.IO.StringWriter xmlText = new System.IO.StringWriter())
                     {
                         XmlSerializer serReq = new XmlSerializer(typeof(localhost.FindItemType));
@@ -484,12 +487,11 @@ namespace TelnoLor
                         foreach (localhost.ResponseMessageType response in responseArray)
                         {
 
-                            // There is one response message per item change. rc ends up reflecting
-                            // only the last message, while m_Result.ResCode stays failed once any
-                            // message fails.
+                            // There is one response message per item change. rc and m_Result.ResCode
+                            // stay failed once any message fails.
                             if (response.ResponseClass == localhost.ResponseClassType.Success)
                             {
-                                rc = MwResultCode.RC_NO_ERROR;
+                                continue;
                             }
                             else
                             {
@@ -535,6 +537,7 @@ namespace TelnoLor
                 {
                     m_Result.Description = ex.Message;
                     m_Result.ResCode = MwResultCode.RC_ERR_EXCEPTION;
+                    rc = MwResultCode.RC_ERR_EXCEPTION;
                     using (System.IO.StringWriter xmlText = new System.IO.StringWriter())
                     {
 

@@ -70,6 +70,10 @@ namespace Backend.Tests
                 "Whit Monday 2030-06-10 00:00 2030-06-11 00:00" }, AllDayItems(out ids));
             Assert.Equal(labourDay, ids[1]);
             Assert.Equal("False", Reminder(ids[1])[0]);
+
+            // A failed search is reported, not taken for an empty calendar.
+            box.Dispose();
+            Assert.Equal(CPPExAcc.MwResultCode.RC_ERR_EXCEPTION, acc.AddMeetingItems(Dates, Names, StandIn.Zone));
         }
 
         [Fact]
@@ -94,6 +98,7 @@ namespace Backend.Tests
             string id = TeamMeeting();
             Assert.Equal(0, acc.UpdateMeetingReminderItem(id, Reminder(id)[2], false, "45"));
             Assert.Equal(new[] { "False", "45" }, Reminder(id).Take(2));
+            Assert.Equal(1, acc.UpdateMeetingReminderItem("no-such-id", "", false, "45"));
         }
     }
 }

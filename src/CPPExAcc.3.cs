@@ -233,6 +233,9 @@ namespace TelnoLor
 
                res = 3;
             }
+            // The SP1 set above was for this request only; the caller's version is put back.
+            if (m_ExServBind != null)
+                SetVersion();
             if (res != 0)
             {
                 Console.WriteLine(m_Result.Description);
@@ -358,7 +361,7 @@ namespace TelnoLor
            writer.Flush();
 
            output.Position = 0;
-           return output.GetBuffer();
+           return output.ToArray();
         }
 
 
@@ -828,6 +831,9 @@ namespace TelnoLor
 
              res = 4;
           }
+          // The SP1 set above was for this request only; the caller's version is put back.
+          if (m_ExServBind != null)
+             SetVersion();
           if (res != 0)
           {
               Console.WriteLine(m_Result.Description);

@@ -503,6 +503,8 @@ namespace TelnoLor
                                                             {
                                                                 Util.AppendStrToArray(strMembers, ref arrDistMembers);
                                                             }
+                                                            else
+                                                                Util.AppendStrToArray("", ref arrDistMembers);
                                                         }
                                                         else if (1 == bContact)
                                                             Util.AppendStrToArray("", ref arrDistMembers);
@@ -523,16 +525,13 @@ namespace TelnoLor
                                             System.Xml.Serialization.XmlSerializer xsrlzr =
                                                 new System.Xml.Serialization.XmlSerializer
                                                 (typeof(TelnoLor.localhost.FindItemResponseType));
-                                            // MessageXml can be null, and ToString on it would
-                                            // throw. That throw lands in the inner catch and
-                                            // overwrites this Description.
                                             xsrlzr.Serialize(swriter, respType);
                                             m_Result.Description += " Response: ";
                                             m_Result.Description += swriter.ToString();
                                         }
                                         m_Result.Description += ritem.MessageText;
                                         m_Result.Description += " XML: ";
-                                        m_Result.Description += ritem.MessageXml.ToString();
+                                        m_Result.Description += ritem.MessageXml;
                                         m_Result.Description += " Response Code: ";
                                         m_Result.Description += ritem.ResponseCode.ToString();
                                         m_Result.ResCode = MwResultCode.RC_ERR_FAILED_RETRIEVE_INFO;
@@ -658,8 +657,8 @@ namespace TelnoLor
                 // next lines throw outside the try block.
                 TelnoLor.localhost.ExchangeServiceBinding esb = m_ExServBind;
 
-                // This overwrites the version chosen by SetVersion on the shared binding. Later
-                // calls through the binding also send SP1.
+                // This overwrites the version chosen by SetVersion on the shared binding for this
+                // request; SetVersion puts it back before the method returns.
                 TelnoLor.localhost.RequestServerVersion vers = new TelnoLor.localhost.RequestServerVersion();
                 vers.Version = TelnoLor.localhost.ExchangeVersionType.Exchange2007_SP1;
                 esb.RequestServerVersionValue = vers;
@@ -739,6 +738,7 @@ namespace TelnoLor
                     Util.Log(Util.LogType.Error, m_Result.Description, new System.Diagnostics.StackFrame(true).GetMethod());
                     nRetVal = 1;
                 }
+                SetVersion();
                 return nRetVal;
             }
             #endregion

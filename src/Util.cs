@@ -46,7 +46,7 @@ namespace TelnoLor {
                switch (eType) {
                case LogType.Error:
                   System.Windows.Forms.MessageBox.Show(sMsg, sCruise + "[Error]",
-                   MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                   break;
                case LogType.Warning:
                   System.Windows.Forms.MessageBox.Show(sMsg, sCruise + "[Warning]",

@@ -250,6 +250,7 @@ namespace TelnoLor
                     // exception is dropped and the request XML follows the exception message.
                     m_Result.Description = ex.Message;
                     m_Result.ResCode = MwResultCode.RC_ERR_EXCEPTION;
+                    mwResCode = MwResultCode.RC_ERR_EXCEPTION;
 
                     // add req xml
                     using (StringWriter sw = new StringWriter())

@@ -54,7 +54,7 @@ namespace EwsStandIn
             { "DistributionList", "IPM.DistList" }, { "Task", "IPM.Task" },
         };
 
-        // The StoreObjectType byte of an OWA id (the library's enum in CPPExAcc.7.cs).
+        // The StoreObjectType byte of an OWA id (the library's enum in CPPExAcc.Interfaces.cs).
         static readonly Dictionary<string, byte> OwaTypes = new Dictionary<string, byte>
         {
             { "Message", 9 }, { "CalendarItem", 15 }, { "Contact", 17 }, { "DistributionList", 18 }, { "Task", 19 },

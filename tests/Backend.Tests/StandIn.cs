@@ -72,7 +72,7 @@ namespace Backend.Tests
         }
 
         /// <summary>
-        /// The OWA id BuildOWAIDFromEWSID (src/CPPExAcc.3.cs) makes of a version-1 EWS id: the length byte at offset 2, that many
+        /// The OWA id BuildOWAIDFromEWSID (src/CPPExAcc.Folders.cs) makes of a version-1 EWS id: the length byte at offset 2, that many
         /// bytes from offset 4, then the StoreObjectType byte. The stand-in's ids are 00 01 0C 00 and a 12-byte block.
         /// </summary>
         public static string OwaId(string ewsId, byte type)

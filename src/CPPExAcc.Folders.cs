@@ -384,26 +384,26 @@ namespace TelnoLor
               // The byte at index 1 selects where the length byte and the data block sit. Version
               // bytes other than 0 to 3 leave dbLenIdx at -1, so conversion is refused.
               byte version = rawEWSId[1];
-              bool bVer1 = version == 0 || version == 3;
-              bool bVer3 = version == 2;
-              bool bVer2 = version == 1;
+              bool bVer0or3 = version == 0 || version == 3;
+              bool bVer2 = version == 2;
+              bool bVer1 = version == 1;
 
               int dbLen = 0;
               int dbLenIdx = -1;
-              if (bVer1)
+              if (bVer0or3)
               {
                  int dnLen = rawEWSId[2];
                  dbLen  = rawEWSId[dnLen+5];
                  dbLenIdx = dnLen + 7;
               }
-              else if (bVer3)
+              else if (bVer2)
               {
                  dbLen = rawEWSId[3];
                  dbLenIdx = 5;
 
 
               }
-              else if (bVer2)
+              else if (bVer1)
               {
                  dbLen = rawEWSId[2];
                  dbLenIdx = 4;
@@ -546,7 +546,7 @@ namespace TelnoLor
         }
 
       #endregion //folders and contacts OWAID, EWSID convert funcitons
-      #region Retrieve Contact Functions
+      #region Retrieve Mailbox Folder Tree Functions
 
 
        /// <summary>

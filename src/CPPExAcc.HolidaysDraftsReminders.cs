@@ -195,7 +195,7 @@ namespace TelnoLor
                     if (response != null)
                     {
                         nIndex = 0;
-                        bool bRequestDone = true;
+                        bool bFirstFailure = true;
                         // Response messages come back in the order of the request items, so each
                         // one maps to the holiday at the same position.
                         foreach (ResponseMessageType RespMsg in response.ResponseMessages.Items)
@@ -209,7 +209,7 @@ namespace TelnoLor
                                 // The full request and response XML is added to the description
                                 // only once, for the first failed item, because every item shares
                                 // the same request and response.
-                                if (bRequestDone)
+                                if (bFirstFailure)
                                 {
                                     // there is only one rendition of the response and request for success or failure
                                     // add res and req xml
@@ -225,7 +225,7 @@ namespace TelnoLor
                                         xsSerializer.Serialize(sw, createItem);
                                         m_Result.Description += sw.ToString();
                                     }
-                                    bRequestDone = false;
+                                    bFirstFailure = false;
                                 }
 
                                 // A single failed item marks the whole call as failed, even if the
@@ -274,11 +274,11 @@ namespace TelnoLor
 				List<HOLIDAY> listdeleteHolidays = new List<HOLIDAY>();
                 List<HOLIDAY> listFoundHolidays = new List<HOLIDAY>();
 				// The flag is passed by reference, so FindAppointments may change it.
-				bool bForwardOnly = true;     // search only future because date must be set
+				bool bAddHolidays = true;
 
 				// Only items that FindAppointments puts in listdeleteHolidays are deleted; items
 				// only in listFoundHolidays are left alone.
-				mwResCode = FindAppointments(arrDate, arrName, ref bForwardOnly, ref listFoundHolidays, ref listdeleteHolidays, eFindAction.FindDelete, sTimeZone);
+				mwResCode = FindAppointments(arrDate, arrName, ref bAddHolidays, ref listFoundHolidays, ref listdeleteHolidays, eFindAction.FindDelete, sTimeZone);
 
 				// only delete if find is good
 				if (mwResCode != MwResultCode.RC_NO_ERROR)
@@ -326,14 +326,14 @@ namespace TelnoLor
 				if (response != null)
 				{
 					nIndex = 0;
-					bool bRequestDone = true;
+					bool bFirstFailure = true;
 					foreach (ResponseMessageType RespMsg in response.ResponseMessages.Items)
 					{
 						if (RespMsg.ResponseCode != ResponseCodeType.NoError)
 						{
 							// As in AddAppointments, the request and response XML are logged only
 							// for the first failure.
-							if (bRequestDone)
+							if (bFirstFailure)
 							{
 								// there is only one rendition of the response and request for success or failure
 								// add res and req xml
@@ -349,7 +349,7 @@ namespace TelnoLor
                                     xsSerializer.Serialize(sw, deleteItem);
                                     m_Result.Description += sw.ToString();
                                 }
-								bRequestDone = false;
+								bFirstFailure = false;
 							}
 
 							mwResCode = MwResultCode.RC_ERR_ARENA_TRASHED;
@@ -379,7 +379,7 @@ namespace TelnoLor
 			}
 			#endregion
 			
-            #region ExchateAttacjCLasses
+            #region Exchange Attach Classes
 
             /// <summary>
             /// The return codes are 0 on success, 4 for a null or empty id list, and 1 on any
@@ -740,14 +740,14 @@ namespace TelnoLor
                     GetItemResponseType getItemResponse = m_ExServBind.GetItem(getItem);
                     
                     // Process the response.
-                    ItemInfoResponseMessageType GetItemResponse = getItemResponse.ResponseMessages.Items[0] as ItemInfoResponseMessageType;
-                    if (GetItemResponse.ResponseCode == ResponseCodeType.NoError)
+                    ItemInfoResponseMessageType itemInfoResponse = getItemResponse.ResponseMessages.Items[0] as ItemInfoResponseMessageType;
+                    if (itemInfoResponse.ResponseCode == ResponseCodeType.NoError)
                     {
-                        ReminderIsSet = GetItemResponse.Items.Items[0].ReminderIsSet;
-                        ReminderMinutesBeforeStart = GetItemResponse.Items.Items[0].ReminderMinutesBeforeStart;
+                        ReminderIsSet = itemInfoResponse.Items.Items[0].ReminderIsSet;
+                        ReminderMinutesBeforeStart = itemInfoResponse.Items.Items[0].ReminderMinutesBeforeStart;
                         // The change key is returned so that UpdateMeetingReminderItem can target
                         // this version of the item.
-                        ChangeKey = GetItemResponse.Items.Items[0].ItemId.ChangeKey;
+                        ChangeKey = itemInfoResponse.Items.Items[0].ItemId.ChangeKey;
                     }
                     else
                         ret = 1;

@@ -65,7 +65,7 @@ namespace TelnoLor
                     var percentPath = new PathToUnindexedFieldType();
                     percentPath.FieldURI = UnindexedFieldURIType.taskPercentComplete;
 
-                    // Set the percent complete -- XXX_PC is sent in both cases, and CompleteDate as well
+                    // Set the percent complete -- PercentComplete is sent in both cases, and CompleteDate as well
                     // when the task is complete.
                     var percentTask = new TaskType();
                     // PercentComplete is a double in the range 0 to 100, and only the two end
@@ -82,7 +82,7 @@ namespace TelnoLor
 
                     SetItemFieldType completeTaskField = null;
 
-                    // Set CompleteDate only if XXX_PC = 100%
+                    // Set CompleteDate only if PercentComplete = 100%
                     if (bComplete)
                     {
                         // Works out today's date as the user sees it. Near midnight the user's
@@ -782,12 +782,12 @@ namespace TelnoLor
 
                 List<HOLIDAY> arrUpdItem = new List<HOLIDAY>();
                 List<HOLIDAY> arrAddItem = new List<HOLIDAY>();
-                Boolean bContItem     = true;
+                Boolean bAddHolidays = true;
 
                 retCode = FindAppointments(
                                 arrDate,
                                 arrName,
-                        ref     bContItem,
+                        ref     bAddHolidays,
                         ref     arrAddItem,
                         ref     arrUpdItem,
                                 eFindAction.FindAdd,
@@ -810,7 +810,7 @@ namespace TelnoLor
                     return retCode;
 
                 // 5. If allocation, add new items
-                if (bContItem)
+                if (bAddHolidays)
                 {
                     if (0 < arrAddItem.Count)
                     {

@@ -153,11 +153,11 @@ namespace TelnoLor
                         // the beginning of the local day.
                         todayDate = todayDate.Date; // Discard time
 
-                        PathToExtendedFieldType instance_pagedate = new PathToExtendedFieldType();
-                        instance_pagedate.PropertySetId = "00062003-0000-0000-C000-000000000046";
-                        instance_pagedate.PropertyId = 33029;
-                        instance_pagedate.PropertyIdSpecified = true;
-                        instance_pagedate.PropertyType = MapiPropertyTypeType.SystemTime;
+                        PathToExtendedFieldType instance_due_date = new PathToExtendedFieldType();
+                        instance_due_date.PropertySetId = "00062003-0000-0000-C000-000000000046";
+                        instance_due_date.PropertyId = 33029;
+                        instance_due_date.PropertyIdSpecified = true;
+                        instance_due_date.PropertyType = MapiPropertyTypeType.SystemTime;
 
                         PathToExtendedFieldType instance_isdone = new PathToExtendedFieldType();
                         instance_isdone.PropertySetId = "00062003-0000-0000-C000-000000000046";
@@ -196,30 +196,30 @@ namespace TelnoLor
                         isNotDone.Item = (PathToExtendedFieldType)instance_isdone;
 
                         // or completed today or later
-                        IsGreaterThanOrEqualToType lessOrEqualThanToday = new IsGreaterThanOrEqualToType();
-                        lessOrEqualThanToday.FieldURIOrConstant = valTodayDate;
-                        lessOrEqualThanToday.Item = (PathToExtendedFieldType)instance_complete_date;
+                        IsGreaterThanOrEqualToType completedTodayOrLater = new IsGreaterThanOrEqualToType();
+                        completedTodayOrLater.FieldURIOrConstant = valTodayDate;
+                        completedTodayOrLater.Item = (PathToExtendedFieldType)instance_complete_date;
 
                         // This restriction is always added, whatever showTasks is. It keeps a task
                         // only if the extended flag equals false or the extended completion date
                         // is at or after today's local midnight. Tasks finished on an earlier day
                         // are therefore always excluded, while tasks finished today still appear.
-                        OrType dueOrNotIsDone = new OrType();
-                        dueOrNotIsDone.Items = new SearchExpressionType[] {isNotDone, lessOrEqualThanToday};
-                        restrictions.Add(dueOrNotIsDone);
+                        OrType notDoneOrCompletedToday = new OrType();
+                        notDoneOrCompletedToday.Items = new SearchExpressionType[] {isNotDone, completedTodayOrLater};
+                        restrictions.Add(notDoneOrCompletedToday);
 
                         // Only these two modes add a second restriction on the extended date
                         // property. Any other value accepted by the parameter check is filtered by
                         // completion alone.
                         if (showTasks == OWA_TODAY_SHOW_TASKS.TODAY_TASKS || showTasks == OWA_TODAY_SHOW_TASKS.TODAY_TASKS_WITH_DUE_DATE)
                         {
-                            ExistsType pageDateExists = new ExistsType();
-                            pageDateExists.Item = (PathToExtendedFieldType)instance_pagedate;
-                            NotType pageDateNotExists = new NotType();
-                            pageDateNotExists.Item = pageDateExists;
-                            IsLessThanOrEqualToType pageDateLess = new IsLessThanOrEqualToType();
-                            pageDateLess.FieldURIOrConstant = valTodayDate;
-                            pageDateLess.Item = (PathToExtendedFieldType)instance_pagedate;
+                            ExistsType dueDateExists = new ExistsType();
+                            dueDateExists.Item = (PathToExtendedFieldType)instance_due_date;
+                            NotType dueDateNotExists = new NotType();
+                            dueDateNotExists.Item = dueDateExists;
+                            IsLessThanOrEqualToType dueDateLess = new IsLessThanOrEqualToType();
+                            dueDateLess.FieldURIOrConstant = valTodayDate;
+                            dueDateLess.Item = (PathToExtendedFieldType)instance_due_date;
 
                             switch (showTasks)
                             {
@@ -227,16 +227,16 @@ namespace TelnoLor
                                     // In this mode a task with no value in the property also
                                     // passes, so undated tasks are listed next to those dated
                                     // today or earlier.
-                                    OrType pageLessOrNotExists = new OrType();
-                                    pageLessOrNotExists.Items = new SearchExpressionType[] { pageDateNotExists, pageDateLess };
-                                    restrictions.Add(pageLessOrNotExists);
+                                    OrType dueLessOrNotExists = new OrType();
+                                    dueLessOrNotExists.Items = new SearchExpressionType[] { dueDateNotExists, dueDateLess };
+                                    restrictions.Add(dueLessOrNotExists);
                                     break;
                                 case OWA_TODAY_SHOW_TASKS.TODAY_TASKS_WITH_DUE_DATE:
                                     // In this mode the property must exist, so undated tasks are
                                     // dropped.
-                                    AndType pageLessAndExists = new AndType();
-                                    pageLessAndExists.Items = new SearchExpressionType[] { pageDateExists, pageDateLess };
-                                    restrictions.Add(pageLessAndExists);
+                                    AndType dueLessAndExists = new AndType();
+                                    dueLessAndExists.Items = new SearchExpressionType[] { dueDateExists, dueDateLess };
+                                    restrictions.Add(dueLessAndExists);
                                     break;
                             }
                         }
@@ -319,7 +319,7 @@ namespace TelnoLor
                                         // Sorting by due date uses the same extended property as
                                         // the date restriction, not the taskDueDate field that the
                                         // response shape requests.
-                                        o.Item = (PathToExtendedFieldType)instance_pagedate;
+                                        o.Item = (PathToExtendedFieldType)instance_due_date;
                                         break;
                                     case OWA_TODAY_SORT_PROP.IMPORTANCE:
                                         o.Item = sortImportance;

@@ -369,9 +369,9 @@ namespace TelnoLor
                                 // Each response message is cast to its find-item type. Any other
                                 // message type would throw here and be reported through the inner
                                 // catch.
-                                foreach (TelnoLor.localhost.ResponseMessageType itrem in respType.ResponseMessages.Items)
+                                foreach (TelnoLor.localhost.ResponseMessageType message in respType.ResponseMessages.Items)
                                 {
-                                    TelnoLor.localhost.FindItemResponseMessageType ritem = (TelnoLor.localhost.FindItemResponseMessageType)itrem;
+                                    TelnoLor.localhost.FindItemResponseMessageType ritem = (TelnoLor.localhost.FindItemResponseMessageType)message;
                                     if (ritem.ResponseClass == TelnoLor.localhost.ResponseClassType.Success)
                                     {
                                         TelnoLor.localhost.ArrayOfRealItemsType arrRealItemType =
@@ -712,9 +712,9 @@ namespace TelnoLor
                     TelnoLor.localhost.FindFolderResponseType findFolderResp = esb.FindFolder(findFolder);
                     if (findFolderResp.ResponseMessages.Items.Length > 0)
                     {
-                        foreach (TelnoLor.localhost.ResponseMessageType itrem in findFolderResp.ResponseMessages.Items)
+                        foreach (TelnoLor.localhost.ResponseMessageType message in findFolderResp.ResponseMessages.Items)
                         {
-                            TelnoLor.localhost.FindFolderResponseMessageType ritem = (TelnoLor.localhost.FindFolderResponseMessageType)itrem;
+                            TelnoLor.localhost.FindFolderResponseMessageType ritem = (TelnoLor.localhost.FindFolderResponseMessageType)message;
                             if (ritem.ResponseClass == TelnoLor.localhost.ResponseClassType.Success)
                             {
                                 // Folders is expected to be non-null on success. If it is null,

@@ -16,7 +16,7 @@ namespace TelnoLor
 
         public partial class CPPExAccIfcImpl : IPPExAcc, IHoliday, IPPLightReminders
         {
-            #region IPPLightReminders Implementation
+            #region IHoliday Implementation
 
             private MwResultCode FindAppointments(System.DateTime[] arrDate, string[] arrName,
                 ref bool bAddHolidays, ref List<HOLIDAY> listAddHolidays, ref List<HOLIDAY> listUpdateHoliday,
@@ -150,10 +150,10 @@ namespace TelnoLor
                         foreach (localhost.ResponseMessageType message in findItemResponse.ResponseMessages.Items)
                         {
                             // The request names one folder, so one response message is expected.
-                            localhost.FindItemResponseMessageType findContactsResponse = (localhost.FindItemResponseMessageType)message;
-                            if (findContactsResponse.ResponseClass == localhost.ResponseClassType.Success)
+                            localhost.FindItemResponseMessageType findCalendarResponse = (localhost.FindItemResponseMessageType)message;
+                            if (findCalendarResponse.ResponseClass == localhost.ResponseClassType.Success)
                             {
-                                localhost.ArrayOfRealItemsType items = (localhost.ArrayOfRealItemsType)findContactsResponse.RootFolder.Item;
+                                localhost.ArrayOfRealItemsType items = (localhost.ArrayOfRealItemsType)findCalendarResponse.RootFolder.Item;
                                 if ((items != null) && (items.Items != null))
                                 {
                                     foreach (localhost.ItemType item in items.Items)
@@ -276,13 +276,13 @@ namespace TelnoLor
                                     m_Result.Description += xmlText.ToString();
                                 }
                                 rc = MwResultCode.RC_ERR_FAILED_RETRIEVE_INFO;
-                                m_Result.Description += findContactsResponse.MessageText;
+                                m_Result.Description += findCalendarResponse.MessageText;
                                 m_Result.Description += "XML Response: ";
-                                m_Result.Description += findContactsResponse.MessageXml;
+                                m_Result.Description += findCalendarResponse.MessageXml;
                                 m_Result.Description += "Response Code: ";
-                                m_Result.Description += findContactsResponse.ResponseCode;
+                                m_Result.Description += findCalendarResponse.ResponseCode;
                                 m_Result.ResCode = MwResultCode.RC_ERR_FAILED_RETRIEVE_INFO;
-                                m_Result.nEWSErrorID = (int)findContactsResponse.ResponseCode;
+                                m_Result.nEWSErrorID = (int)findCalendarResponse.ResponseCode;
                                 System.Diagnostics.Trace.WriteLine("FindHiddenMessage failed  " + m_Result.Description);
                             }
                         }// foeach response message
@@ -481,9 +481,9 @@ namespace TelnoLor
                     {
                         localhost.ResponseMessageType[] responseArray = updateItemResponse.ResponseMessages.Items;
 
-                        // err guards the XML dump so that the full request and response are
+                        // bFirstFailure guards the XML dump so that the full request and response are
                         // appended only once, however many items fail.
-                        bool err = true;
+                        bool bFirstFailure = true;
                         foreach (localhost.ResponseMessageType response in responseArray)
                         {
 
@@ -496,7 +496,7 @@ namespace TelnoLor
                             else
                             {
                                 System.Diagnostics.Trace.WriteLine("UpdateHoliday failed ");
-                                if (err)
+                                if (bFirstFailure)
                                 {
                                     using (System.IO.StringWriter xmlText = new System.IO.StringWriter())
                                     {
@@ -512,7 +512,7 @@ namespace TelnoLor
                                         serReq.Serialize(xmlText, updateItemRequest);
                                         m_Result.Description += xmlText.ToString();
                                     }
-                                    err = false;
+                                    bFirstFailure = false;
                                 }
                                 rc = MwResultCode.RC_ERR_FAILED_RETRIEVE_INFO;
                                 m_Result.Description += response.MessageText;

@@ -35,32 +35,32 @@ namespace TelnoLor {
       public static void Log(LogType eType, string sMsg, MethodBase methodBase) {
          // Empty or null messages are dropped without any output.
          if (!string.IsNullOrEmpty(sMsg)) {
-            string sCruise = AppName;
+            string sCaption = AppName;
             // A method, when given, replaces the application name with its declaring type's full
             // name as the caption or trace prefix.
-            if (methodBase != null) sCruise = methodBase.DeclaringType.FullName;
+            if (methodBase != null) sCaption = methodBase.DeclaringType.FullName;
 
             // When Notify is set every message blocks on a modal dialog, so it suits only
             // interactive runs.
             if (Notify) { // Notification.
                switch (eType) {
                case LogType.Error:
-                  System.Windows.Forms.MessageBox.Show(sMsg, sCruise + "[Error]",
+                  System.Windows.Forms.MessageBox.Show(sMsg, sCaption + "[Error]",
                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                   break;
                case LogType.Warning:
-                  System.Windows.Forms.MessageBox.Show(sMsg, sCruise + "[Warning]",
+                  System.Windows.Forms.MessageBox.Show(sMsg, sCaption + "[Warning]",
                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
                   break;
                case LogType.Info:
-                  System.Windows.Forms.MessageBox.Show(sMsg, sCruise + "[Information]",
+                  System.Windows.Forms.MessageBox.Show(sMsg, sCaption + "[Information]",
                    MessageBoxButtons.OK, MessageBoxIcon.Information);
                   break;
                }
             } else { // Trace.
                // The type is appended with no separator, e.g. "Unknown" and Error give
                // "UnknownError - msg".
-               Trace.WriteLine(sCruise + eType + " - " + sMsg);
+               Trace.WriteLine(sCaption + eType + " - " + sMsg);
             }
          }
       }// End_Log

@@ -80,8 +80,7 @@ namespace TelnoLor
 						try
 						{
 							// Send GetItem request message
-							ExchangeServiceBinding es = m_ExServBind;
-							GetItemResponseType gi_response = es.GetItem(gi);
+							GetItemResponseType gi_response = m_ExServBind.GetItem(gi);
 							if (gi_response != null && gi_response.ResponseMessages.Items.Length > 0)
 							{
 								ResponseMessageType[] rmta = gi_response.ResponseMessages.Items;

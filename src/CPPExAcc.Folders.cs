@@ -136,7 +136,6 @@ namespace TelnoLor
                            {
                                BaseFolderType[] folders = fRes.RootFolder.Folders;
 
-                               int nIdx = 0;
                                foreach (BaseFolderType folder in folders)
                                {
                                   // -1 accepts every folder. FID_CONTACTS keeps only contacts
@@ -163,7 +162,6 @@ namespace TelnoLor
 
 
                                   }
-                                  nIdx++;
                               }
                           
 
@@ -282,10 +280,8 @@ namespace TelnoLor
             if (!bConverted||sContactOWAId.Length==0)
             {
 
-                ExchangeServiceBinding esb = m_ExServBind;
-
                 sContactOWAId = EwsOwaIDConvert(
-                                    esb,
+                                    m_ExServBind,
                                     sContactEWSID,
                                    "",
                                    folderId, bPublicFolder,

@@ -167,8 +167,7 @@ namespace TelnoLor
                         // This rebuilds the converted value with Utc kind, so the proxy serializes
                         // it as UTC whatever kind the converter returned.
                         DateTime dtStart = new DateTime(startTime.Year, startTime.Month, startTime.Day, startTime.Hour, startTime.Minute, startTime.Second, DateTimeKind.Utc);
-                        DateTime dtEnd = new DateTime();
-                        dtEnd = dtStart;
+                        DateTime dtEnd = dtStart;
                         newAppt.Start = dtStart;
                         // The end is exactly 24 hours after the start, so each holiday spans one
                         // whole local day.
@@ -194,7 +193,6 @@ namespace TelnoLor
 
                     if (response != null)
                     {
-                        nIndex = 0;
                         bool bFirstFailure = true;
                         // Response messages come back in the order of the request items, so each
                         // one maps to the holiday at the same position.
@@ -451,14 +449,9 @@ namespace TelnoLor
                             }
                         }
 
-                        string owaID = string.Empty;
-
                         // The EWS id is converted to the web-mail (OWA) format, because the caller
                         // opens the draft in the web client.
-                        owaID = EwsOwaIDConvert(m_ExServBind, createdemailID, "", "", false, IdFormatType.EwsId, IdFormatType.OwaId);
-                        
-
-                        return owaID;
+                        return EwsOwaIDConvert(m_ExServBind, createdemailID, "", "", false, IdFormatType.EwsId, IdFormatType.OwaId);
                     }
                     else
                     {
@@ -525,7 +518,7 @@ namespace TelnoLor
                         {
                             // Only the first created item's id is used, because the request holds
                             // exactly one message.
-                            return new String(info.Items.Items[0].ItemId.Id.ToCharArray());
+                            return info.Items.Items[0].ItemId.Id;
                         }
                         else
                         {
@@ -587,21 +580,19 @@ namespace TelnoLor
                 {
                     GetItemResponseType response = m_ExServBind.GetItem(getItem);
 
-                    localhost.ArrayOfResponseMessagesType responseMessages = response.ResponseMessages;
-                    localhost.ResponseMessageType[] rmta = responseMessages.Items;
+                    localhost.ResponseMessageType[] rmta = response.ResponseMessages.Items;
                     foreach (localhost.ResponseMessageType rmt in rmta)
                     {
                         localhost.ItemInfoResponseMessageType itemInfoResp = rmt as localhost.ItemInfoResponseMessageType;
-                        localhost.ArrayOfRealItemsType items = itemInfoResp.Items;
-                        localhost.ItemType[] itemLists = items.Items;
+                        localhost.ItemType[] itemLists = itemInfoResp.Items.Items;
                         // A failed lookup yields no items, so that id is skipped and no error is
                         // raised.
                         if (itemLists != null)
                         {
                             foreach (localhost.ItemType item in itemLists)
                             {
-                                // Only message items are kept; CreateItemAttachment casts each
-                                // item to MessageType and relies on this filter.
+                                // Only message items are kept, so CreateItemAttachment attaches
+                                // messages alone.
                                 if (item is localhost.MessageType)
                                 {
                                     listgetItem.Add(item);
@@ -625,8 +616,6 @@ namespace TelnoLor
 
                 for (int i = 0; i < aItem.Length; i++)
                 {
-                    // This cast holds only because GetItems returns message items alone.
-                    MessageType generalItem = (MessageType)aItem[i];
                     MessageType newEmail = new MessageType();
                     ItemAttachmentType itmAttachment = new ItemAttachmentType();
 
@@ -658,10 +647,7 @@ namespace TelnoLor
                 try
                 {
                     localhost.CreateAttachmentResponseType createAttachmentResponse = m_ExServBind.CreateAttachment(request);
-                    localhost.ArrayOfResponseMessagesType aormt = createAttachmentResponse.ResponseMessages;
-                    localhost.ResponseMessageType[] anys = aormt.Items;
-
-                    foreach (localhost.ResponseMessageType responseMessage in anys)
+                    foreach (localhost.ResponseMessageType responseMessage in createAttachmentResponse.ResponseMessages.Items)
                     {
                         // The first response that is not a success throws, which ends processing
                         // of the remaining attachments.
@@ -815,8 +801,7 @@ namespace TelnoLor
                     UpdateItemResponseType updateItemResponse = m_ExServBind.UpdateItem(updateItem);
 
                     // Process the response.
-                    ResponseMessageType updateResponseMessage = updateItemResponse.ResponseMessages.Items[0] as ResponseMessageType;
-                    if (updateResponseMessage.ResponseCode != ResponseCodeType.NoError)
+                    if (updateItemResponse.ResponseMessages.Items[0].ResponseCode != ResponseCodeType.NoError)
                         ret = 1;
                 }
                 catch (Exception ex)

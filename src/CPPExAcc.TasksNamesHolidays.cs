@@ -55,8 +55,6 @@ namespace TelnoLor
                         return nReturn;
                     }
 
-                    var service = m_ExServBind;
-                    
                     // Build the item ID instance of the item to change.
                     var itemId = new ItemIdType();
                     itemId.Id = sItemID;
@@ -132,7 +130,7 @@ namespace TelnoLor
                     try
                     {
                         // Call the Web service.
-                        response = service.UpdateItem(update);
+                        response = m_ExServBind.UpdateItem(update);
                         // Each response message is cast to UpdateItemResponseMessageType, so any
                         // other message type throws and is reported through the catch below with
                         // return code 4. Only the first failing message is recorded, because the
@@ -328,7 +326,6 @@ namespace TelnoLor
                                         List<ContactItem> list = new List<ContactItem>(1);
                                         createContactList(list, arrContacts);
 
-                                        string contactXml = null;
                                         using (StringWriter sw = new StringWriter())
                                         {
                                             XmlSerializer mySerializer = new XmlSerializer(typeof(ContactItem));                                        
@@ -336,10 +333,8 @@ namespace TelnoLor
                                             // the raw EWS contact type, so callers see the
                                             // flattened shape that createContactList builds.
                                             mySerializer.Serialize(sw, list[0]);
-                                            contactXml = sw.ToString();
+                                            outContactXml[i] = sw.ToString();
                                         }
-
-                                        outContactXml[i] = contactXml;
                                     }
                                 }
                             }

@@ -193,12 +193,12 @@ namespace TelnoLor
 
                         IsEqualToType isNotDone = new IsEqualToType();
                         isNotDone.FieldURIOrConstant = valFalse;
-                        isNotDone.Item = (PathToExtendedFieldType)instance_isdone;
+                        isNotDone.Item = instance_isdone;
 
                         // or completed today or later
                         IsGreaterThanOrEqualToType completedTodayOrLater = new IsGreaterThanOrEqualToType();
                         completedTodayOrLater.FieldURIOrConstant = valTodayDate;
-                        completedTodayOrLater.Item = (PathToExtendedFieldType)instance_complete_date;
+                        completedTodayOrLater.Item = instance_complete_date;
 
                         // This restriction is always added, whatever showTasks is. It keeps a task
                         // only if the extended flag equals false or the extended completion date
@@ -214,12 +214,12 @@ namespace TelnoLor
                         if (showTasks == OWA_TODAY_SHOW_TASKS.TODAY_TASKS || showTasks == OWA_TODAY_SHOW_TASKS.TODAY_TASKS_WITH_DUE_DATE)
                         {
                             ExistsType dueDateExists = new ExistsType();
-                            dueDateExists.Item = (PathToExtendedFieldType)instance_due_date;
+                            dueDateExists.Item = instance_due_date;
                             NotType dueDateNotExists = new NotType();
                             dueDateNotExists.Item = dueDateExists;
                             IsLessThanOrEqualToType dueDateLess = new IsLessThanOrEqualToType();
                             dueDateLess.FieldURIOrConstant = valTodayDate;
-                            dueDateLess.Item = (PathToExtendedFieldType)instance_due_date;
+                            dueDateLess.Item = instance_due_date;
 
                             switch (showTasks)
                             {
@@ -319,13 +319,13 @@ namespace TelnoLor
                                         // Sorting by due date uses the same extended property as
                                         // the date restriction, not the taskDueDate field that the
                                         // response shape requests.
-                                        o.Item = (PathToExtendedFieldType)instance_due_date;
+                                        o.Item = instance_due_date;
                                         break;
                                     case OWA_TODAY_SORT_PROP.IMPORTANCE:
                                         o.Item = sortImportance;
                                         break;
                                     case OWA_TODAY_SORT_PROP.START_DATE:
-                                        o.Item = (PathToExtendedFieldType)instance_start_date;
+                                        o.Item = instance_start_date;
                                         break;
                                     default:
                                         continue;

@@ -195,8 +195,7 @@ namespace TelnoLor
                     // its extension, for example "App.exe" becomes "App". Replace removes every
                     // occurrence of the extension text in the name.
                     FileInfo info = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
-                    string fileName = info.Name;
-                    Util.AppName = fileName.Replace(info.Extension, "");
+                    Util.AppName = info.Name.Replace(info.Extension, "");
                     Util.LogSubDir = "XmlLog";
                 }
             }

@@ -111,8 +111,7 @@ namespace TelnoLor {
          // "a=b/c", ".xml" gives "log_a_b_c.xml".
          sSuffix = sSuffix.Replace('=', '_');
          sSuffix = sSuffix.Replace('/', '_');
-         string sRslt = sPrefix + "_" + sSuffix + sExtension;
-         return sRslt;
+         return sPrefix + "_" + sSuffix + sExtension;
       }// End_FileName
       //-------------------------------- Dump --------------------------
       public static void Dump(Object Obj, string sSubDir, string sFileName) {

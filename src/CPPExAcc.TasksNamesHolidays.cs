@@ -446,15 +446,15 @@ namespace TelnoLor
                 switch (type)
                 {
                     case MailboxTypeType.Contact:
-                        return 1;
+                        return MBXTYPE_CONTACT;
                     case MailboxTypeType.Mailbox:
-                        return 2;
+                        return MBXTYPE_MAILBOX;
                     case MailboxTypeType.PrivateDL:
-                        return 3;
+                        return MBXTYPE_PRIVATEDL;
                     case MailboxTypeType.PublicDL:
-                        return 4;
+                        return MBXTYPE_PUBLICDL;
                     case MailboxTypeType.PublicFolder:
-                        return 5;
+                        return MBXTYPE_PUBLICFOLDER;
                     default:
                         throw new ArgumentOutOfRangeException("Unknown mailbox type");
                 }

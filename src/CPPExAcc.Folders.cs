@@ -170,13 +170,13 @@ namespace TelnoLor
                            {
 
                                m_Result.Description = " Retrieve Folders ";
-                               using (StringWriter reader = new StringWriter())
+                               using (StringWriter writer = new StringWriter())
                                {
                                    XmlSerializer ser =
                                           new XmlSerializer(typeof(FindFolderResponseType));
-                                   ser.Serialize(reader, findFolderResponse);
+                                   ser.Serialize(writer, findFolderResponse);
                                    m_Result.Description += " Response: ";
-                                   m_Result.Description += reader.ToString();
+                                   m_Result.Description += writer.ToString();
                                }
                                m_Result.Description += fRes.MessageText;
                                m_Result.Description += "XML Response: ";
@@ -682,13 +682,13 @@ namespace TelnoLor
                       {
 
                          m_Result.Description = "retrieveMailboxFolderTree ";
-                         using (StringWriter reader = new StringWriter())
+                         using (StringWriter writer = new StringWriter())
                          {
                             XmlSerializer ser =
                                    new XmlSerializer(typeof(FindFolderResponseType));
-                            ser.Serialize(reader, findFolderResponse);
+                            ser.Serialize(writer, findFolderResponse);
                             m_Result.Description += " Response: ";
-                            m_Result.Description += reader.ToString();
+                            m_Result.Description += writer.ToString();
                          }
                          m_Result.Description += fRes.MessageText;
                          m_Result.Description += "XML Response: ";
@@ -720,13 +720,13 @@ namespace TelnoLor
                 if (findFolder != null)
                 {
 
-                   using (StringWriter reader = new StringWriter())
+                   using (StringWriter writer = new StringWriter())
                    {
                       XmlSerializer ser =
                              new XmlSerializer(typeof(FindFolderType));
-                      ser.Serialize(reader, findFolder);
+                      ser.Serialize(writer, findFolder);
                       m_Result.Description += " \nRequest: ";
-                      m_Result.Description += reader.ToString();
+                      m_Result.Description += writer.ToString();
                    }
                 }
                 Util.Log(Util.LogType.Error, m_Result.Description,

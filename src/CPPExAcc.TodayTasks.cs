@@ -387,16 +387,16 @@ namespace TelnoLor
                                                     // all output arrays keep the same length and index
                                                     // alignment. Callers must treat that value as "not
                                                     // set".
-                                                    DateTime dtDued = new DateTime(1, 1, 1);
+                                                    DateTime dtDue = new DateTime(1, 1, 1);
                                                     if (task.DueDateSpecified)
                                                     {
-                                                        dtDued = TimeZoneInfo.ConvertUtcToTimeZone(task.DueDate, tziUser);
+                                                        dtDue = TimeZoneInfo.ConvertUtcToTimeZone(task.DueDate, tziUser);
                                                     }
 
-                                                    DateTime dtStartd = new DateTime(1, 1, 1);
+                                                    DateTime dtStart = new DateTime(1, 1, 1);
                                                     if (task.StartDateSpecified)
                                                     {
-                                                        dtStartd = TimeZoneInfo.ConvertUtcToTimeZone(task.StartDate, tziUser);
+                                                        dtStart = TimeZoneInfo.ConvertUtcToTimeZone(task.StartDate, tziUser);
                                                     }
 
                                                     DateTime dtCompleted = new DateTime(1, 1, 1);
@@ -430,7 +430,7 @@ namespace TelnoLor
                                                     bool bOverdue = false;
                                                     if (task.DueDateSpecified)
                                                     {
-                                                        bOverdue = (dtDued < todayDate);
+                                                        bOverdue = (dtDue < todayDate);
                                                     }
 
                                                     // All nine lists are appended together, so index i
@@ -439,8 +439,8 @@ namespace TelnoLor
                                                     lstrItemIDs.Add(task.ItemId.Id);
                                                     lstrChangeKeys.Add(task.ItemId.ChangeKey);
                                                     lstrSubjects.Add(sSubject);
-                                                    ldtDueDates.Add(dtDued);
-                                                    ldtStartDates.Add(dtStartd);
+                                                    ldtDueDates.Add(dtDue);
+                                                    ldtStartDates.Add(dtStart);
                                                     ldtCompleteDates.Add(dtCompleted);
                                                     lnCompleteFlags.Add(bComplete ? 1 : 0);
                                                     lnRecurringFlags.Add(bRecurring ? 1 : 0);

@@ -280,9 +280,9 @@ namespace TelnoLor
                         TelnoLor.localhost.PathToUnindexedFieldType pathToUnId =
                             new TelnoLor.localhost.PathToUnindexedFieldType();
                         pathToUnId.FieldURI = TelnoLor.localhost.UnindexedFieldURIType.contactsFileAs;
-                        TelnoLor.localhost.ConstantValueType contstValueFileAs =
+                        TelnoLor.localhost.ConstantValueType constValueFileAs =
                             new TelnoLor.localhost.ConstantValueType();
-                        contstValueFileAs.Value = strToFind;
+                        constValueFileAs.Value = strToFind;
                         TelnoLor.localhost.ContainsExpressionType containsExpType =
                             new TelnoLor.localhost.ContainsExpressionType();
                         containsExpType.ContainmentModeSpecified = true;
@@ -291,7 +291,7 @@ namespace TelnoLor
                         containsExpType.ContainmentMode = TelnoLor.localhost.ContainmentModeType.Prefixed;
                         containsExpType.ContainmentComparisonSpecified = true;
                         containsExpType.ContainmentComparison = TelnoLor.localhost.ContainmentComparisonType.IgnoreCase;
-                        containsExpType.Constant = contstValueFileAs;
+                        containsExpType.Constant = constValueFileAs;
                         containsExpType.Item = pathToUnId;   
                     
                         TelnoLor.localhost.RestrictionType restriction =
@@ -344,13 +344,13 @@ namespace TelnoLor
                     findItem.ParentFolderIds = parentFolders;
 
                     //define a sorting order ascending
-                    TelnoLor.localhost.FieldOrderType[] orderType2 = new TelnoLor.localhost.FieldOrderType[1];
-                    orderType2[0] = new TelnoLor.localhost.FieldOrderType();
-                    TelnoLor.localhost.PathToUnindexedFieldType iTemSubjectType = new TelnoLor.localhost.PathToUnindexedFieldType();
-                    iTemSubjectType.FieldURI = TelnoLor.localhost.UnindexedFieldURIType.contactsFileAs;
-                    orderType2[0].Item = iTemSubjectType;
-                    orderType2[0].Order = TelnoLor.localhost.SortDirectionType.Ascending;
-                    findItem.SortOrder = orderType2;
+                    TelnoLor.localhost.FieldOrderType[] orderType = new TelnoLor.localhost.FieldOrderType[1];
+                    orderType[0] = new TelnoLor.localhost.FieldOrderType();
+                    TelnoLor.localhost.PathToUnindexedFieldType fileAsFieldType = new TelnoLor.localhost.PathToUnindexedFieldType();
+                    fileAsFieldType.FieldURI = TelnoLor.localhost.UnindexedFieldURIType.contactsFileAs;
+                    orderType[0].Item = fileAsFieldType;
+                    orderType[0].Order = TelnoLor.localhost.SortDirectionType.Ascending;
+                    findItem.SortOrder = orderType;
 
                     //execute the find
                     TelnoLor.localhost.FindItemResponseType respType = null;
@@ -425,7 +425,7 @@ namespace TelnoLor
                                                         // The id is converted before the address rows are
                                                         // built, so every row of the same contact carries
                                                         // the same converted id.
-                                                        string strTmp = ConvertEWSContactID2OWAID(folderId, bPublicFolder, strOWAFolderID, bContact == 1, item.ItemId.Id);
+                                                        string strOWAContactID = ConvertEWSContactID2OWAID(folderId, bPublicFolder, strOWAFolderID, bContact == 1, item.ItemId.Id);
 
                                                         int nCount = 0;
                                                         int nArrLen = 0;
@@ -446,8 +446,8 @@ namespace TelnoLor
                                                         // A contact produces one row in each parallel array
                                                         // per non-null address, so one contact can add zero
                                                         // to three rows. A contact with no addresses adds
-                                                        // nothing to any array, although strTmp was already
-                                                        // computed for it.
+                                                        // nothing to any array, although strOWAContactID was
+                                                        // already computed for it.
                                                         if (item is TelnoLor.localhost.ContactItemType)
                                                         {
                                                             strEMail = "";
@@ -467,7 +467,7 @@ namespace TelnoLor
                                                                             strFileAs = strEMail;
                                                                         Util.AppendStrToArray(strEMail, ref arrEmails);
                                                                         Util.AddIntToArray(bContact, ref arrnItemType);
-                                                                        Util.AppendStrToArray(strTmp, ref arrIdList);
+                                                                        Util.AppendStrToArray(strOWAContactID, ref arrIdList);
                                                                         // With a single address, only the name is shown.
                                                                         // With more than one address, or when the slot count
                                                                         // is unknown, each row shows "Name (addr)" so the
@@ -489,7 +489,7 @@ namespace TelnoLor
                                                         if (!(item is TelnoLor.localhost.ContactItemType))
                                                         {
                                                             Util.AddIntToArray(bContact, ref arrnItemType);
-                                                            Util.AppendStrToArray(strTmp, ref arrIdList);
+                                                            Util.AppendStrToArray(strOWAContactID, ref arrIdList);
                                                             Util.AppendStrToArray(strFileAs, ref arrDisplayNames);
                                                         }
 
@@ -610,11 +610,11 @@ namespace TelnoLor
                         expRespType.ResponseMessages.Items[0].ResponseClass ==
                         localhost.ResponseClassType.Success)
                     {
-                        TelnoLor.localhost.ExpandDLResponseMessageType itemType =
+                        TelnoLor.localhost.ExpandDLResponseMessageType expRespMessage =
                             (expRespType.ResponseMessages.Items[0] as
                             TelnoLor.localhost.ExpandDLResponseMessageType);
 
-                        TelnoLor.localhost.ArrayOfDLExpansionType aDLExpType = itemType.DLExpansion;
+                        TelnoLor.localhost.ArrayOfDLExpansionType aDLExpType = expRespMessage.DLExpansion;
                         // When DLExpansion or its Mailbox is null, this throws and is reported as
                         // an exception with return value 1.
                         foreach (TelnoLor.localhost.EmailAddressType addressType in aDLExpType.Mailbox)

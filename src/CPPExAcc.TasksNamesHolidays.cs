@@ -793,7 +793,7 @@ namespace TelnoLor
                 if (retCode != MwResultCode.RC_NO_ERROR)
                     return retCode;
 
-                // 4. Update existing items
+                // Update existing items
                 if (0 < arrUpdItem.Count)
                 {
                     retCode = UpdateAppointments(
@@ -804,7 +804,7 @@ namespace TelnoLor
                 if (retCode != MwResultCode.RC_NO_ERROR)
                     return retCode;
 
-                // 5. If allocation, add new items
+                // If allocation, add new items
                 if (bAddHolidays)
                 {
                     if (0 < arrAddItem.Count)

@@ -272,7 +272,6 @@ namespace TelnoLor
                     respShape.AdditionalProperties[1] = unIndexField2;
                     respShape.AdditionalProperties[2] = unIndexField3;
                     findItem.ItemShape = respShape;
-                    findItem.ItemShape = respShape;
 
                     //restriction
                     if (strToFind.Length != 0)

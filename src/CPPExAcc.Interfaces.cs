@@ -154,16 +154,16 @@ namespace TelnoLor
                 openSomebodyElseMailbox = false;
             }
 
-            public ConnectionInformation(ConnectionType connType, string sUrl, string sCookie,
+            public ConnectionInformation(ConnectionType connType, string sUrl, string sSMTP,
                 string sUserName, string sPassword, string sDomain)
             {
                 // Run the single-argument constructor first so every field is assigned before
                 // Update reads or changes them. A struct constructor must assign all fields before
                 // it can call an instance method.
                 this = new ConnectionInformation(connType);
-                // The fourth argument is passed into the SMTP parameter of Update, so it drives
-                // the other-mailbox logic.
-                Update(connType, sUrl, sCookie, sUserName, sPassword, sDomain);
+                // sSMTP is passed into the SMTP parameter of Update, so it drives the other-mailbox
+                // logic.
+                Update(connType, sUrl, sSMTP, sUserName, sPassword, sDomain);
             }
 
             public void Update(ConnectionType connType, string sUrl, string sSMTP,
